@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps this object 0.32 units above the wheel's local height each frame, so both must share the
+/// same parent space.
+/// </summary>
+public class CymeVoeSuspension : MonoBehaviour {
+	public GameObject wheel;
+	private float number;
+	// Update is called once per frame
+	void Update () {
+		number = wheel.transform.localPosition.y + 0.32f;
+		transform.localPosition = new Vector3 (transform.localPosition.x, number, transform.localPosition.z);
+	}
+}

@@ -1,0 +1,82 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System;
+
+public class TimeManager : MonoBehaviour {
+	public CymeVoStudio mCymeVo;
+	/// <summary>
+	/// Static and true by default so the clock stays stopped until the objective panel is
+	/// dismissed.
+	/// </summary>
+	public static bool isTimerPaused = true;
+	public GameManager mGameManager;
+	public static float maxTime=120;
+	public Text timeText;
+	private string str;
+	// Use this for initialization
+	void Awake () 
+	{
+		
+		// Static maxTime is reset from the level table each scene; it is the time remaining,
+		// counted down in place.
+		maxTime = mCymeVo.levelTimes [PlayerPositionManager.currentLevel];
+	}
+	void Start () 
+	{
+		
+	}
+
+	public void updatePlayerCash(int cashEarnd)
+	{
+		GameManager.PLAYER_CASH += cashEarnd;
+		PlayerPrefs.SetInt ("playerCash", GameManager.PLAYER_CASH);
+	}
+
+	public void setPlayerCash()
+	{
+
+	}
+	// Update is called once per frame
+	void Update () 
+	{
+		if (!isTimerPaused) 
+		{
+			
+			maxTime -= Time.deltaTime;
+			timeText.text = timeFormater (maxTime);
+			if (maxTime<=0f) 
+			{
+				// Fires every unpaused frame once time hits zero, calling timesUpNow repeatedly
+				// since nothing pauses the timer.
+				mGameManager.timesUpNow ();
+				timeText.text = "Time's UP";
+			}
+		}
+	}
+
+	public int givingStars()
+	{
+		int numberOfStars = 0;
+		// The halves compare remaining time with itself, so any positive time gives 3 stars and 0
+		// or less gives 1.
+		if (maxTime > maxTime / 2) 
+		{
+			numberOfStars = 3;
+		} 
+		else if (maxTime <= maxTime / 2 && maxTime > 20f) 
+		{
+			numberOfStars = 2;
+		} 
+		else 
+		{
+			numberOfStars = 1;
+		}
+		return numberOfStars;
+	}
+	private  string timeFormater(float time)
+	{
+		System.TimeSpan timer = TimeSpan.FromSeconds (time);
+		str = string.Format ("{0:D2}:{1:D2}:{2:D2}",timer.Hours,timer.Minutes,timer.Seconds);
+		return str;
+	}
+}

@@ -1,0 +1,10 @@
+namespace UltimateSurvival.GUISystem
+{
+    public enum CrosshairType
+    {
+        /// <summary>
+        /// Simple is the default value, since it is first.
+        /// </summary>
+        Simple, Dynamic,
+    }
+}

@@ -1,0 +1,10 @@
+namespace UltimateSurvival
+{
+    public interface IDamageable
+    {
+        /// <summary>
+        /// Damage arrives as one HealthEventData argument.
+        /// </summary>
+        void ReceiveDamage(HealthEventData damageData);
+    }
+}
