@@ -34,7 +34,7 @@ public class TimeManager : MonoBehaviour {
 
 	public void setPlayerCash()
 	{
-
+		PlayerPrefs.SetInt ("playerCash", GameManager.PLAYER_CASH);
 	}
 	// Update is called once per frame
 	void Update () 
@@ -46,8 +46,8 @@ public class TimeManager : MonoBehaviour {
 			timeText.text = timeFormater (maxTime);
 			if (maxTime<=0f) 
 			{
-				// Fires every unpaused frame once time hits zero, calling timesUpNow repeatedly
-				// since nothing pauses the timer.
+				// The timer stops once time hits zero, so timesUpNow runs once.
+				isTimerPaused = true;
 				mGameManager.timesUpNow ();
 				timeText.text = "Time's UP";
 			}
@@ -57,13 +57,13 @@ public class TimeManager : MonoBehaviour {
 	public int givingStars()
 	{
 		int numberOfStars = 0;
-		// The halves compare remaining time with itself, so any positive time gives 3 stars and 0
-		// or less gives 1.
-		if (maxTime > maxTime / 2) 
+		// The halves are of the level's full time.
+		float levelTime = mCymeVo.levelTimes [PlayerPositionManager.currentLevel];
+		if (maxTime > levelTime / 2) 
 		{
 			numberOfStars = 3;
 		} 
-		else if (maxTime <= maxTime / 2 && maxTime > 20f) 
+		else if (maxTime <= levelTime / 2 && maxTime > 20f) 
 		{
 			numberOfStars = 2;
 		} 

@@ -70,6 +70,10 @@ namespace UnityEngine
 
 	public class AudioSource : Component
 	{
+		public void PlayOneShot (AudioClip clip)
+		{
+			Console.WriteLine ("AudioSource.PlayOneShot: " + clip.name);
+		}
 	}
 
 	public static class AudioListener
