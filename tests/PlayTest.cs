@@ -25,9 +25,10 @@ public abstract class PlayTest
 		Engine.Frame ();
 	}
 
-	// Starts recording what is printed, such as the ads asked for.
+	// Lets the ads already asked for show, then records what is printed, such as the ads asked for.
 	protected static StringWriter Output ()
 	{
+		Engine.Run (0.5f);
 		StringWriter output = new StringWriter ();
 		System.Console.SetOut (output);
 		return output;
