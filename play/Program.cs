@@ -48,7 +48,7 @@ public static class Program
 			GameObject target = GameObject.Find (words [1]);
 			GameObject player = GameObject.FindWithTag ("Player");
 			if (target == null || player == null)
-				Console.WriteLine ("no active object " + words [1] + " and player here");
+				Console.WriteLine ("no active object " + words [1] + ", or no player's vehicle, in this scene");
 			else if (words [0] == "touch")
 				target.SendMessage ("OnTriggerEnter", player.GetComponent<Collider> ());
 			else
@@ -84,11 +84,14 @@ public static class Program
 		if (!g.activeSelf)
 			return;
 		string line = indent + g.name;
-		if (g.GetComponent<Text> () != null)
-			line += " \"" + g.GetComponent<Text> ().text + "\"";
-		if (g.GetComponent<Slider> () != null)
-			line += " slider " + g.GetComponent<Slider> ().value;
-		if (g.GetComponent<Button> () != null && !g.GetComponent<Button> ().interactable)
+		Text text = g.GetComponent<Text> ();
+		Slider slider = g.GetComponent<Slider> ();
+		Button button = g.GetComponent<Button> ();
+		if (text != null)
+			line += " \"" + text.text + "\"";
+		if (slider != null)
+			line += " slider " + slider.value;
+		if (button != null && !button.interactable)
 			line += " (not interactable)";
 		Vector3 p = t.position;
 		if (p.x != 0 || p.y != 0 || p.z != 0)
