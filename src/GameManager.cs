@@ -133,6 +133,7 @@ public class GameManager : MonoBehaviour {
 		savingStartToPrefs (PlayerPositionManager.currentLevel);
 		unlockLevels (PlayerPositionManager.currentLevel);
 		Time.timeScale = 0.2f;
+		TimeManager.isTimerPaused = true;
 		// 0.2 keeps the scene moving slowly behind the complete menu instead of freezing it.
 		ADManager._instance.ShowInsertDelay(0.3f);
 

@@ -7,9 +7,10 @@ public class SocailManager : MonoBehaviour
 
 		void Start ()
 		{
-				// The sound flag is forced to 1 before being read, so sound always starts on here
-				// whatever was saved.
-				PlayerPrefs.SetInt ("SoundControll", 1);
+				// Sound starts on until the player turns it off; a saved choice is kept.
+				if (!PlayerPrefs.HasKey ("SoundControll")) {
+						PlayerPrefs.SetInt ("SoundControll", 1);
+				}
 				if (PlayerPrefs.GetInt ("SoundControll") == 0) {
 						AudioListener.volume = 0;
 				} else {

@@ -111,11 +111,16 @@ public class LevelTests : PlayTest
 		PlayerPrefs.DeleteAll ();
 		PlayerPrefs.SetInt ("playerCash", 500);
 		GameManager game = Play (8);
+		// No finish comes before the Finish's own 0.7 s objective delay, which starts the timer.
+		Engine.Run (1);
 		game.levelComplete ();
 		Assert.Equal (10500, PlayerPrefs.GetInt ("playerCash"));
 		Assert.Equal ("获得金钱10000", game.cashEarn.text);
 		Assert.Equal (3, PlayerPrefs.GetInt ("levelNineStars"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("levelTen"));
+		// The level's time would run out in 850 s at the complete menu's time scale of 0.2.
+		Engine.Run (900);
+		Assert.False (game.timesUp.activeSelf);
 	}
 
 	[Fact]
