@@ -130,7 +130,7 @@ public class GameManager : MonoBehaviour {
 		// onStars needs at least as many entries as the returned count, up to 3.
 		starsRecieved = mTimeManager.givingStars ();
 		showOnStars (starsRecieved);
-		savingStartToPrefs (PlayerPositionManager.currentLevel);
+		savingStarsToPrefs (PlayerPositionManager.currentLevel);
 		unlockLevels (PlayerPositionManager.currentLevel);
 		Time.timeScale = 0.2f;
 		TimeManager.isTimerPaused = true;
@@ -161,7 +161,7 @@ public class GameManager : MonoBehaviour {
 	/// Keys must match the ones LevelLockManager reads; the last result overwrites any earlier
 	/// score, even a higher one.
 	/// </summary>
-	void savingStartToPrefs(int number)
+	void savingStarsToPrefs(int number)
 	{
 		switch (number) {
 			

@@ -33,7 +33,7 @@ public class LevelLockManager : MonoBehaviour {
 
 
 	int levelTwo;
-	int levelThere;
+	int levelThree;
 	int levelFour;
 	int levelFive;
 	int levelSix;
@@ -52,7 +52,7 @@ public class LevelLockManager : MonoBehaviour {
 	void Awake()
 	{
 		levelTwo = PlayerPrefs.GetInt ("levelTwo");
-		levelThere = PlayerPrefs.GetInt ("levelThere");
+		levelThree = PlayerPrefs.GetInt ("levelThere");
 		levelFour = PlayerPrefs.GetInt ("levelFour");
 		levelFive = PlayerPrefs.GetInt ("levelFive");
 		levelSix = PlayerPrefs.GetInt ("levelSix");
@@ -66,7 +66,7 @@ public class LevelLockManager : MonoBehaviour {
 	void Start () 
 	{
 		levelLocks [0] = levelTwo;
-		levelLocks [1] = levelThere;
+		levelLocks [1] = levelThree;
 		levelLocks [2] = levelFour;
 		levelLocks [3] = levelFive;
 		levelLocks [4] = levelSix;

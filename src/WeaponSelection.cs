@@ -25,7 +25,7 @@ public class WeaponSelection : MonoBehaviour
 	private int ShotgunPrice = 6000;
 	private int HuntingRiflePrice = 8000;
 	private int WoodenSpearPrice = 10000;
-	private int IrondSpearPrice = 12000;
+	private int IronSpearPrice = 12000;
 
 	/// <summary>
 	/// Never assigned, so it stays 0 and any balance of zero or more passes the revolver price
@@ -248,11 +248,11 @@ public class WeaponSelection : MonoBehaviour
 
 	public void unlockWeaponIrondSpear()
 	{
-		if (GameManager.PLAYER_CASH<IrondSpearPrice) {
+		if (GameManager.PLAYER_CASH<IronSpearPrice) {
 			ShowOutOfCash ();
 		}
-		else if (GameManager.PLAYER_CASH>=IrondSpearPrice) {
-			GameManager.PLAYER_CASH -= IrondSpearPrice;
+		else if (GameManager.PLAYER_CASH>=IronSpearPrice) {
+			GameManager.PLAYER_CASH -= IronSpearPrice;
 			PlayerPrefs.SetInt ("playerCash", GameManager.PLAYER_CASH);
 			IronSpearLocked = 1;
 			PlayerPrefs.SetInt ("IronSpearLocked", IronSpearLocked);
