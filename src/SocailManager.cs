@@ -69,9 +69,8 @@ public class SocailManager : MonoBehaviour
 		public void getUserName ()
 		{
 
-				string checkName = string.Empty;				
 				// Always stores an empty name; no input is read.
-				PlayerPrefs.SetString ("playerName", checkName);
+				PlayerPrefs.SetString ("playerName", string.Empty);
 
 		}
 

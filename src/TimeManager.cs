@@ -12,7 +12,6 @@ public class TimeManager : MonoBehaviour {
 	public GameManager mGameManager;
 	public static float maxTime=120;
 	public Text timeText;
-	private string str;
 	// Use this for initialization
 	void Awake () 
 	{
@@ -76,7 +75,6 @@ public class TimeManager : MonoBehaviour {
 	private  string timeFormater(float time)
 	{
 		System.TimeSpan timer = TimeSpan.FromSeconds (time);
-		str = string.Format ("{0:D2}:{1:D2}:{2:D2}",timer.Hours,timer.Minutes,timer.Seconds);
-		return str;
+		return string.Format ("{0:D2}:{1:D2}:{2:D2}",timer.Hours,timer.Minutes,timer.Seconds);
 	}
 }
