@@ -133,8 +133,8 @@ public class GameManager : MonoBehaviour {
 		savingStarsToPrefs (PlayerPositionManager.currentLevel);
 		unlockLevels (PlayerPositionManager.currentLevel);
 		Time.timeScale = 0.2f;
-		TimeManager.isTimerPaused = true;
 		// 0.2 keeps the scene moving slowly behind the complete menu instead of freezing it.
+		TimeManager.isTimerPaused = true;
 		ADManager._instance.ShowInsertDelay(0.3f);
 
 	}
